@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class LimitFPS : MonoBehaviour
+{
+    
+    void Start()
+    {
+        Application.targetFrameRate = 60;
+    }
+
+
+}
