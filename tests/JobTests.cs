@@ -193,7 +193,7 @@ public class JobTests
     {
         SpriteRenderer glow = Find<SpriteRenderer>("Glow");
         float[] reds = Enumerable.Range(0, 130).Select(i => { Play(""); return glow.color.r; }).ToArray();
-        Assert.Equal(2, reds.Zip(reds.Skip(1), (a, b) => a < b).Distinct().Count()); // Rises, then starts again
+        Assert.Equal(new[] { -1, 1 }, reds.Zip(reds.Skip(1), (a, b) => Math.Sign(b - a)).Distinct().Order()); // Rises, starts again
     }
 
     [Fact]
